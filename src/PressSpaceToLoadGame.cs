@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public partial class PressSpaceToLoadGame : MonoBehaviour
+{
+	void Update ()
+	{
+		if (Input.GetKeyDown(KeyCode.Space))
+		{
+			// play_intro decides whether Space opens the intro scene or goes straight to the game.
+			if ( ! play_intro)
+			{
+				Application.LoadLevel("game");
+			}
+			else
+			{
+				Application.LoadLevel("intro");
+			}
+		}
+	}
+}
