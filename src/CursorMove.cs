@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class CursorMove : MonoBehaviour
 {
+	public GUITexture winImage, loseImage, pressSpace;
+	public GameObject sub, yacht;
+	int subX, subY, yachtX, yachtY, cursX, cursY;
+	bool win, lose;
+
 	public float cpuTurnLength = 2;
 
 	bool playerTurn = true;

@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class FlashText : MonoBehaviour
 {
+	public GUITexture image;
+	public float onDuration = 1;
+	public float offDuration = 0.5f;
+	float timer;
+
 	private void Update ()
 	{
 		timer += Time.deltaTime;

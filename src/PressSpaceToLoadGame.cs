@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class PressSpaceToLoadGame : MonoBehaviour
 {
+	public bool play_intro = true;
+
 	void Update ()
 	{
 		if (Input.GetKeyDown(KeyCode.Space))
