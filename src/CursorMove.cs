@@ -75,10 +75,10 @@ public partial class CursorMove : MonoBehaviour
 				cursY++;
 				// Stepping past the edge undoes the cell counter and snaps the transform back,
 				// keeping cursX/cursY matched to the position.
-				if (transform.position.y > 60.1f)
+				if (transform.position.y > 50.1f)
 				{
 					cursY--;
-					transform.position = new Vector3(transform.position.x, 60, transform.position.z);
+					transform.position = new Vector3(transform.position.x, 50, transform.position.z);
 				}
 			}
 			else if (Input.GetKeyDown(KeyCode.DownArrow))
@@ -105,10 +105,10 @@ public partial class CursorMove : MonoBehaviour
 			{
 				cursX++;
 				transform.Translate(transform.right * 10);
-				if (transform.position.x > 80.1f)
+				if (transform.position.x > 70.1f)
 				{
 					cursX--;
-					transform.position = new Vector3(80, transform.position.y, transform.position.z);
+					transform.position = new Vector3(70, transform.position.y, transform.position.z);
 				}
 			}
 

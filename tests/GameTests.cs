@@ -49,7 +49,7 @@ public class GameTests
 		Program.Frame(0.1f, KeyCode.UpArrow);
 		Assert.Equal(new Vector3(10, 10, 0), At("cursor"));
 		Aim(100, 100);
-		Assert.Equal(new Vector3(80, 60, 0), At("cursor"));
+		Assert.Equal(new Vector3(70, 50, 0), At("cursor"));
 	}
 
 	[Fact]
