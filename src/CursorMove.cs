@@ -22,30 +22,26 @@ public partial class CursorMove : MonoBehaviour
 
 		// Sub column is 0 to 7 and row is 0 to 5; each cell is 10 world units, so cell (3,2) sits
 		// at (30,20).
-		int r = Random.Range(0, 8);
-		subX = r;
-		int r2 = Random.Range(0, 6);
-		subY = r2;
+		subX = Random.Range(0, 8);
+		subY = Random.Range(0, 6);
 		sub.transform.position = new Vector3(subX * 10, subY * 10, sub.transform.position.z);
 
 		// The yacht's column is rerolled until it differs from the sub's column, and its row
 		// likewise, so the two never share a cell.
-		int r3 = Random.Range(0, 8);
+		yachtX = Random.Range(0, 8);
 		do
 		{
-			r3 = Random.Range(0, 8);
+			yachtX = Random.Range(0, 8);
 		}
-		while (r3 == r);
+		while (yachtX == subX);
 
-		int r4 = Random.Range(0, 6);
+		yachtY = Random.Range(0, 6);
 		do
 		{	
-			r4 = Random.Range(0, 6);
+			yachtY = Random.Range(0, 6);
 		}
-		while (r4 == r2);
+		while (yachtY == subY);
 
-		yachtX = r3;
-		yachtY = r4;
 		yacht.transform.position = new Vector3(yachtX * 10, yachtY * 10, sub.transform.position.z);
 
 		cursX = cursY = 0;
