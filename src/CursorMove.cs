@@ -113,8 +113,8 @@ public partial class CursorMove : MonoBehaviour
 			{
 				playerTurn = false;
 				
-				GameObject godd = (GameObject)Instantiate(Resources.Load("explo"));
-				godd.transform.position = transform.position;
+				GameObject explosion = (GameObject)Instantiate(Resources.Load("explo"));
+				explosion.transform.position = transform.position;
 				
 				if (cursX == subX && cursY == subY)
 				{
@@ -163,8 +163,8 @@ public partial class CursorMove : MonoBehaviour
 	{
 		int r = Random.Range(0, 8);
 		int r2 = Random.Range(0, 6);
-		GameObject godd = (GameObject)Instantiate(Resources.Load("explo"));
-		godd.transform.position = new Vector3(r * 10, r2 * 10, transform.position.z);
+		GameObject explosion = (GameObject)Instantiate(Resources.Load("explo"));
+		explosion.transform.position = new Vector3(r * 10, r2 * 10, transform.position.z);
 		
 		if (r == subX && r2 == subY)
 		{
